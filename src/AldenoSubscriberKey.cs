@@ -48,7 +48,7 @@ namespace SydeVio
         {
             aldenoSubscriptonKey.ValidationCheck = GetValidationCheck(aldenoSubscriptonKey);
 
-            var encSE = JsonConvert.SerializeObject((object)aldenoSubscriptonKey);
+            var encSE = JsonConvert.SerializeObject(aldenoSubscriptonKey);
             var byteArSE = ASCIIEncoding.ASCII.GetBytes(encSE);
             var base64SE = Convert.ToBase64String(byteArSE);
             return base64SE;
