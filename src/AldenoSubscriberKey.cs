@@ -50,17 +50,14 @@ namespace SydeVio
 
             var encSE = JsonConvert.SerializeObject(aldenoSubscriptonKey);
             var byteArSE = ASCIIEncoding.ASCII.GetBytes(encSE);
-            var base64SE = Convert.ToBase64String(byteArSE);
-            return base64SE;
+            return Convert.ToBase64String(byteArSE);
         }
 
         public AldenoSubscriptonKey Decode(string encodedKey)
         {
             var byteArSE = Convert.FromBase64String(encodedKey);
             var encSE = ASCIIEncoding.ASCII.GetString(byteArSE);
-            var aldenoSubscriptonKey = JsonConvert.DeserializeObject<AldenoSubscriptonKey>(encSE);
-
-            return aldenoSubscriptonKey;
+            return JsonConvert.DeserializeObject<AldenoSubscriptonKey>(encSE);
         }
 
     }
